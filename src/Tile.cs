@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour with no logic.
+/// </summary>
+public class Tile : MonoBehaviour {
+
+    void Start()
+    {
+	
+    }
+	
+    void Update()
+    {
+	
+    }
+
+  
+}
