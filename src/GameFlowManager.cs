@@ -23,10 +23,10 @@ public class GameFlowManager : MonoBehaviour {
 		// Increasing coroutineIndex ends every spawner loop from the previous game, and no new
 		// ones start in demo mode.
 		Core.gameFlowManager.coroutineIndex ++;
-		// Coin food is not cleared here; it stays until its own timer or the next SetFoodMaking.
 		Core.foodSetter.DespawnFoods();
 		Core.foodSetter.DespawnSpeedDownFoods();
 		Core.foodSetter.DespawnHeavyFoods();
+		Core.foodSetter.DespawnCoinFoods();
 		
 		GamePlayDatas.snakeSpeed = GameplayDefines.startSnakeSpeed;
 		GamePlayDatas.maxSnakeSpeed = GameplayDefines.startMaxSnakeSpeed;

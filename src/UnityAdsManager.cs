@@ -52,8 +52,8 @@ public class UnityAdsManager : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Finished and Skipped both continue the game. Failed and any other result end it and set up a
-    /// fresh game instead.
+    /// Finished continues the game. Skipped, Failed and any other result end it and set up a fresh
+    /// game instead.
     /// </summary>
     void OnAdsShowResultCallBack(ShowResult result)
     {
@@ -67,7 +67,8 @@ public class UnityAdsManager : MonoBehaviour {
         {
 			if(StaticSet.IS_LOG)
             	Debug.Log("Skipped : START");
-            Core.gameFlowManager.ContinueGame();
+            Core.gameFlowManager.EndGame();
+            Core.gameFlowManager.SetGame();
         }
         else if(result == ShowResult.Failed)
         {
