@@ -11,6 +11,7 @@ public class GameFlowManager : MonoBehaviour {
 	public GAME_STATE						currentGameState = GAME_STATE.STOP;
 	public int								coroutineIndex;
 	public GameObject						screenShot;
+	private Sprite							screenShotSprite;
 
 	public void							SetDemoGame()
 	{	
@@ -110,13 +111,21 @@ public class GameFlowManager : MonoBehaviour {
 			float								width = tex.width * 0.8f;
 			float								ratio = 300 / width;
 			Sprite 								_sprite = Sprite.Create(tex, new Rect(tex.width * 0.1f, tex.height * 0.25f, width, width), new Vector2(0.5f, 0.5f));
-			Core.panelManager.gameOverPanel.btn_useCoin.SetActive(true);
+			// The continue buttons show only while continues are left (Force_Start's price table).
+			Core.panelManager.gameOverPanel.btn_useCoin.SetActive(GamePlayDatas.adsCount <= GameplayDefines.maxAdsCount);
 			
-			Core.panelManager.gameOverPanel.btn_ContinueInGameOver.SetActive(true);
+			Core.panelManager.gameOverPanel.btn_ContinueInGameOver.SetActive(GamePlayDatas.adsCount <= GameplayDefines.maxAdsCount);
 			Core.panelManager.gameOverPanel.btn_home.SetActive(true);
 			Core.panelManager.gameOverPanel.btn_regame.SetActive(true);
 			Core.panelManager.gameOverPanel.btn_share.SetActive(true);
 			Core.panelManager.gameOverPanel.screenShot.transform.parent.gameObject.SetActive(true);
+			// The previous game over's sprite and texture are freed before the new ones are shown.
+			if (screenShotSprite != null)
+			{
+				Destroy(screenShotSprite.texture);
+				Destroy(screenShotSprite);
+			}
+			screenShotSprite = _sprite;
 			screenShot.GetComponent<SpriteRenderer>().sprite = _sprite;
 			screenShot.transform.localScale = new Vector3(30.0f * ratio, 30.0f * ratio, 1.0f);
 		}
@@ -138,6 +147,7 @@ public class GameFlowManager : MonoBehaviour {
 		
 		string								filePath = Path.Combine(Application.persistentDataPath, "SPScreenshot.png");
 		File.WriteAllBytes(filePath, byteArray);
+		Destroy(screenTexture);
 	}
 	public void							ContinueGame()
 	{

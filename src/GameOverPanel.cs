@@ -52,7 +52,6 @@ public class GameOverPanel : MonoBehaviour {
 		//use coin btn or contiue btn check 
 		if (GamePlayDatas.adsCount > GameplayDefines.maxAdsCount)
         {
-			GamePlayDatas.adsCount = 0; 
 			btn_useCoin.SetActive (false);
 			btn_ContinueInGameOver.SetActive (false);
 			btn_home.GetComponent<tk2dCameraAnchor> ().AnchorOffsetPixels = new Vector2 (-120f, 0f);

@@ -5,7 +5,7 @@ using Xunit;
 public class Rules : GameTest
 {
 	[Fact]
-	public void ContinuePrice_Rises10_20_30_50AndTooFewCoinsAreRefused()
+	public void ContinuePrice_Rises10_20_30_50ThenNoContinueIsLeftAndTooFewCoinsAreRefused()
 	{
 		Play();
 		Core.coinManager.SaveCoin(110);
@@ -17,6 +17,9 @@ public class Rules : GameTest
 			Run("click Btn_UseCoin OnClickUseCoin");
 			Assert.Equal(coins - price, Core.coinManager.LoadCoin());
 		}
+		GameOver();
+		Assert.False(Shown("Btn_UseCoin") || Shown("Btn_ContinueInGameOver"));
+		Play();
 		GameOver();
 		Core.coinManager.SaveCoin(5);
 		Run("click Btn_UseCoin OnClickUseCoin");
