@@ -28,7 +28,8 @@ public class GameplayDefines : MonoBehaviour {
 	public static readonly int						maxAdsCount = 3;
 	public static readonly float					textShowingTime = 1.5f;
 	/// <summary>
-	/// A drag turns the snake when its movement since the last frame, times deltaTime, passes this.
+	/// A drag turns the snake when its speed since the last frame, in units a second, passes this:
+	/// 60 units a frame at 60 frames a second.
 	/// </summary>
-	public static readonly float					snakeControlSensitivity = 1f;
+	public static readonly float					snakeControlSensitivity = 3600f;
 }

@@ -57,10 +57,10 @@ public class SnakeController : MonoBehaviour
             //limitation of movement speed.
             curPos = camera.ScreenToWorldPoint(Input.mousePosition);
             Vector2 v = curPos - beginPos;
-            // The drag since the last frame is scaled by deltaTime before comparing with the
-            // sensitivity, so a direction change needs a drag that is both large enough and fast
-            // enough.
-            if (Mathf.Abs(v.x * Time.deltaTime) > GameplayDefines.snakeControlSensitivity || Mathf.Abs(v.y * Time.deltaTime) > GameplayDefines.snakeControlSensitivity)
+            // The drag since the last frame is divided by deltaTime, giving its speed, before comparing
+            // with the sensitivity, so a direction change needs a drag fast enough at any frame rate;
+            // while time is stopped (pause) no drag turns the snake.
+            if (Time.deltaTime > 0f && (Mathf.Abs(v.x / Time.deltaTime) > GameplayDefines.snakeControlSensitivity || Mathf.Abs(v.y / Time.deltaTime) > GameplayDefines.snakeControlSensitivity))
             {
                 // The larger axis wins; on an exact tie the horizontal direction is chosen, and a
                 // zero component counts as positive (Right or Up).

@@ -48,6 +48,14 @@ public class Jobs : GameTest
 		Step();
 		Assert.Equal(Snake.Direction.Right, GamePlayDatas.snake.movedDirection);
 		Assert.Equal((16, 11), (GamePlayDatas.snake.index_i, GamePlayDatas.snake.index_j));
+		// At 120 frames a second a drag of 50 units a frame is as fast as 100 at 60.
+		Input.mousePosition = new Vector3(320f, 480f, 0f);
+		Input.touching = true;
+		EngineLoop.Frame(1f / 120f);
+		Input.mousePosition += new Vector3(0f, 50f, 0f);
+		EngineLoop.Frame(1f / 120f);
+		Input.touching = false;
+		Assert.Equal(Snake.Direction.Up, GamePlayDatas.snake.direction);
 		Play();
 		Die();
 		Run("drag up");
