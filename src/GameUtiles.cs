@@ -8,10 +8,10 @@ public class GameUtiles : MonoBehaviour {
 	public static Vector3					GetLocalPosByIndex(int i, int j)
 	{
 		Vector3							t_pos = Vector3.zero;
-		// Cells are 30 units apart and centred on the grid middle; with length_j 20, j=0 gives
+		// Cells are tileSize (30) units apart and centred on the grid middle; with length_j 20, j=0 gives
 		// x=-300 and j=10 gives x=0.
-		t_pos.x = (j-GameplayDefines.length_j/2) * 30;
-		t_pos.y = (i-GameplayDefines.length_i/2) * 30;
+		t_pos.x = (j-GameplayDefines.length_j/2) * GameplayDefines.tileSize;
+		t_pos.y = (i-GameplayDefines.length_i/2) * GameplayDefines.tileSize;
 
 		return t_pos;
 	}
@@ -20,8 +20,8 @@ public class GameUtiles : MonoBehaviour {
 		Index							index = new Index();
 		// Inverse of GetLocalPosByIndex; the int cast truncates toward zero, so positions are
 		// mapped back only when they sit on cell centres.
-		index.i = (int)(y/30 + GameplayDefines.length_i/2);
-		index.j = (int)(x/30 + GameplayDefines.length_j/2);
+		index.i = (int)(y/GameplayDefines.tileSize + GameplayDefines.length_i/2);
+		index.j = (int)(x/GameplayDefines.tileSize + GameplayDefines.length_j/2);
 		return index;
 	}
 	

@@ -59,13 +59,12 @@ public class SnakeSetter : MonoBehaviour {
     }
 
     /// <summary>
-    /// Lays five segments in a row to the left of the head. With head i = 15 this gives i = 14, 13,
+    /// Lays startTailCount (5) segments in a row below the head. With head i = 15 this gives i = 14, 13,
     /// 12, 11, 10, all at j = 10.
     /// </summary>
     void SpawnSnakeTail(int _start_index_i, int _start_index_j)
     {
-        int __count = 5;
-        for (int __i = 0; __i < __count; __i++)
+        for (int __i = 0; __i < GameplayDefines.startTailCount; __i++)
         {
             SnakeTail __snakeTail = PoolManager.Pools["PoolManager"].Spawn("SnakeTail").GetComponent<SnakeTail>();
             __snakeTail.transform.parent = canvas_Snake;
