@@ -50,8 +50,7 @@ public class CoinManager : MonoBehaviour {
 	
 	public int							LoadCoin()
 	{
-		int									coin = PlayerPrefs.GetInt(StaticSet.COIN, 0);
-		return coin;
+		return PlayerPrefs.GetInt(StaticSet.COIN, 0);
 	}
 	
 	private void						PrintCoin(int coin)

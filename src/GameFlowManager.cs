@@ -152,7 +152,7 @@ public class GameFlowManager : MonoBehaviour {
 	public void							ContinueGame()
 	{
 		// Counts continues in this run; SetGame resets it to 0.
-		GamePlayDatas.adsCount = GamePlayDatas.adsCount + 1;
+		GamePlayDatas.adsCount++;
 		currentGameState = GAME_STATE.PLAY;
 		// Restores the snake for a continue instead of building a new one, so score and food are
 		// kept.

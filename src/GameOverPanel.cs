@@ -180,8 +180,7 @@ public class GameOverPanel : MonoBehaviour {
 			Debug.Log("OnClickUseCoin / usingCoin // " + _int_usingCoin); 
 		// The game continues only when SubtractCoin reports success; otherwise the click has no
 		// further effect.
-		bool _b_result = Core.coinManager.SubtractCoin(_int_usingCoin); 
-		if (_b_result == true)
+		if (Core.coinManager.SubtractCoin(_int_usingCoin))
 		{
 			Core.gameFlowManager.ContinueGame (); 
 		}

@@ -76,43 +76,39 @@ public class GameUtiles : MonoBehaviour {
 	/// </summary>
 	public static Food						CheckFoodOverlap(int _start_index_i, int _start_index_j)
 	{
-		Food							_food = null;
 		for (int i=0; i<GamePlayDatas.foodList.Count; i++)
 		{
 			if (CheckOverlap_Logic(_start_index_i, _start_index_j, GamePlayDatas.foodList[i].index_i, GamePlayDatas.foodList[i].index_j))
 				return GamePlayDatas.foodList[i];
 		}
-		return _food;
+		return null;
 	}
 	public static SpeedDownFood				CheckSpeedDownFoodOverlap(int _start_index_i, int _start_index_j)
 	{
-		SpeedDownFood					_food = null;
 		for (int i=0; i<GamePlayDatas.speedDownFoodList.Count; i++)
 		{
 			if (CheckOverlap_Logic(_start_index_i, _start_index_j, GamePlayDatas.speedDownFoodList[i].index_i, GamePlayDatas.speedDownFoodList[i].index_j))
 				return GamePlayDatas.speedDownFoodList[i];
 		}
-		return _food;
+		return null;
 	}
 	public static HeavyFood					CheckHeavyFoodOverlap(int _start_index_i, int _start_index_j)
 	{
-		HeavyFood						_food = null;
 		for (int i=0; i<GamePlayDatas.heavyFoodList.Count; i++)
 		{
 			if (CheckOverlap_Logic(_start_index_i, _start_index_j, GamePlayDatas.heavyFoodList[i].index_i, GamePlayDatas.heavyFoodList[i].index_j))
 				return GamePlayDatas.heavyFoodList[i];
 		}
-		return _food;
+		return null;
 	}
 	public static CoinFood					CheckCoinFoodOverlap(int _start_index_i, int _start_index_j)
 	{
-		CoinFood						_food = null;
 		for (int i=0; i<GamePlayDatas.coinFoodList.Count; i++)
 		{
 			if (CheckOverlap_Logic(_start_index_i, _start_index_j, GamePlayDatas.coinFoodList[i].index_i, GamePlayDatas.coinFoodList[i].index_j))
 				return GamePlayDatas.coinFoodList[i];
 		}
-		return _food;
+		return null;
 	}
 	/// <summary>
 	/// Pure equality of two grid cells; the log line is off while StaticSet.IS_LOG is false.

@@ -173,7 +173,7 @@ public class Snake : BasicObject {
 	{
 		for (int i=0; i<count; i++)
 		{
-			BasicObject						last = GamePlayDatas.snakeTailList.Count > 0 ? GamePlayDatas.snakeTailList[GamePlayDatas.snakeTailList.Count-1] : (BasicObject)this;
+			BasicObject						last = GamePlayDatas.snakeTailList.Count > 0 ? GamePlayDatas.snakeTailList[GamePlayDatas.snakeTailList.Count-1] : this;
 			SnakeTail						snakeTail = PoolManager.Pools["PoolManager"].Spawn("SnakeTail").GetComponent<SnakeTail>();
 			snakeTail.transform.parent = Core.snakeSetter.canvas_Snake;
 			snakeTail.index_i = last.index_i;

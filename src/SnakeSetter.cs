@@ -81,8 +81,7 @@ public class SnakeSetter : MonoBehaviour {
     /// </summary>
     void SpawnSnakeTailInCaseOfContinue(int _start_index_i, int _start_index_j)
     {
-        int __count = GamePlayDatas.tempTailCount;
-        for (int __i = 0; __i < __count; __i++)
+        for (int __i = 0; __i < GamePlayDatas.tempTailCount; __i++)
         {
             SnakeTail __snakeTail = PoolManager.Pools["PoolManager"].Spawn("SnakeTail").GetComponent<SnakeTail>();
             __snakeTail.transform.parent = canvas_Snake;
