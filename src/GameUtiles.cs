@@ -8,8 +8,8 @@ public class GameUtiles : MonoBehaviour {
 	public static Vector3					GetLocalPosByIndex(int i, int j)
 	{
 		Vector3							t_pos = Vector3.zero;
-		// Cells are tileSize (30) units apart and centred on the grid middle; with length_j 20, j=0 gives
-		// x=-300 and j=10 gives x=0.
+		// Cells are tileSize (30) units apart and centred on the grid middle; with length_j 20, j=0
+		// gives x=-300 and j=10 gives x=0.
 		t_pos.x = (j-GameplayDefines.length_j/2) * GameplayDefines.tileSize;
 		t_pos.y = (i-GameplayDefines.length_i/2) * GameplayDefines.tileSize;
 

@@ -59,8 +59,8 @@ public class SnakeSetter : MonoBehaviour {
     }
 
     /// <summary>
-    /// Lays startTailCount (5) segments in a row below the head. With head i = 15 this gives i = 14, 13,
-    /// 12, 11, 10, all at j = 10.
+    /// Lays startTailCount (5) segments in a row below the head. With head i = 15 this gives
+    /// i = 14, 13, 12, 11, 10, all at j = 10.
     /// </summary>
     void SpawnSnakeTail(int _start_index_i, int _start_index_j)
     {
